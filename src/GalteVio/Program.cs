@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace GalteVio
+{
+    static class Program
+    {
+        /// <summary>
+        /// Windows Forms requires a single-threaded apartment on the UI thread.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            // Must run before any window is created.
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new SequenzeAnalyzerMain());
+        }
+    }
+}
