@@ -82,21 +82,7 @@ namespace Bioinformatic.SSRTools
                 {
                     if (currentLine.StartsWith("#")) //Search Info was stored at end of file
                     {
-                        int start = 0;
-                        string toConvert = "";
-                        if (currentLine.Contains("Nucleotide"))
-                        {
-                            // The value is taken after "count:", which is 6 characters long.
-                            start = currentLine.IndexOf("count:") + 6;
-                            toConvert = currentLine.Substring(start, currentLine.Length - start);
-                            searchInfo.nucleotideCount = Convert.ToInt64(toConvert.Trim());
-                        }
-                        else if (currentLine.Contains("File"))
-                        {
-                            start = currentLine.IndexOf("count:") + 6;
-                            toConvert = currentLine.Substring(start, currentLine.Length - start);
-                            searchInfo.fileCount = Convert.ToInt32(toConvert.Trim());
-                        }
+                        ReadInfoLine(currentLine, ref this.searchInfo);
                     }
                     else
                     {
@@ -110,6 +96,29 @@ namespace Bioinformatic.SSRTools
         public SSRSearchInfo ReadInfo()
         {
             return this.searchInfo;
+        }
+
+        /// <summary>
+        /// Takes one '#' totals line as WriteInfo writes it into searchInfo. The GalteVio reader
+        /// reads its totals through this too.
+        /// </summary>
+        internal static void ReadInfoLine(string currentLine, ref SSRSearchInfo searchInfo)
+        {
+            int start = 0;
+            string toConvert = "";
+            if (currentLine.Contains("Nucleotide"))
+            {
+                // The value is taken after "count:", which is 6 characters long.
+                start = currentLine.IndexOf("count:") + 6;
+                toConvert = currentLine.Substring(start, currentLine.Length - start);
+                searchInfo.nucleotideCount = Convert.ToInt64(toConvert.Trim());
+            }
+            else if (currentLine.Contains("File"))
+            {
+                start = currentLine.IndexOf("count:") + 6;
+                toConvert = currentLine.Substring(start, currentLine.Length - start);
+                searchInfo.fileCount = Convert.ToInt32(toConvert.Trim());
+            }
         }
 
 

@@ -197,7 +197,7 @@ namespace Bioinformatic.SSRTools
                         {
                             string fullSSR = nucleotideSequence.Substring(highScore.ssrStart, highScore.ssrEnd - highScore.ssrStart + 1);
 
-                            if (SequenceManipulation.GetSequenceCharacterKind(motif) == SequenceCharacterKind.ACGT)
+                            if (SequenceManipulation.GetSequenceCharacterKind(motif) == SequenceCharacterKind.ATCG)
                             {
                                 ssrsFound.Add(new SSR(sequenceName, motif, fullSSR, highScore.ssrStart + 1, highScore.ssrEnd + 1, highScore.score, highScore.mismatches, searchMode));
                                 lastSSRend = highScore.ssrEnd;

@@ -55,7 +55,7 @@ namespace Bioinformatic.SSRTools
 
                         // Repeats whose motif holds characters other than A, C, G or T are
                         // skipped, but the scan still jumps past them.
-                        if (SequenceManipulation.GetSequenceCharacterKind(motifFound) == SequenceCharacterKind.ACGT)
+                        if (SequenceManipulation.GetSequenceCharacterKind(motifFound) == SequenceCharacterKind.ATCG)
                         {
                             // Positions are reported 1-based and inclusive: a repeat at index 0 of
                             // length 6 gives start 1 and end 6.
