@@ -326,55 +326,68 @@ namespace GalteVio
             // One FASTA reader per selected file, opened as ASCII, in the same order as
             // sequenceFilesForAnalysis.
             ISequenceReader[] sequenceReaders = new FastaReader[this.sequenceFilesForAnalysis.GetLength(0)];
+            StreamReader[] inputFiles = new StreamReader[this.sequenceFilesForAnalysis.GetLength(0)];
             for (int i = 0; i < this.sequenceFilesForAnalysis.GetLength(0); i++)
             {
                 StreamReader sr = new StreamReader(this.sequenceFilesForAnalysis[i],System.Text.Encoding.ASCII);
+                inputFiles[i] = sr;
                 sequenceReaders[i] = new FastaReader(sr, true); ;
             }
             // The output file is truncated when it is opened, so any earlier results in that file
             // are lost.
             StreamWriter sw = new StreamWriter(this.outputFile, false, Encoding.ASCII);
-
-            ISSRWriter ssrFileWriter = SSRWriterFactory(this.writeMode, sw);
-
-
-
-            SSRSearchSettings ssrseartchSettings = new SSRSearchSettings();
-            ssrseartchSettings.searchMode = this.GetSearchMode();
-            // The meaning of tbRequirementPerfect depends on the mode. In MISA mode it is a
-            // dash-separated list of minimum repeats, in length mode a minimum total length, and
-            // in repeats mode a minimum repeat count.
-            if (ssrseartchSettings.searchMode == SSRSearchMode.PerfectMISA)
+            // The input and output files are closed when the search ends, also when a settings
+            // field does not hold a number.
+            try
             {
-                ssrseartchSettings.misaDefinition = this.tbRequirementPerfect.Text;
-            }
-            else if (ssrseartchSettings.searchMode == SSRSearchMode.PerfectLength)
-            {
-                ssrseartchSettings.minRep = Convert.ToInt32(this.tbMinRepeatsPerfect.Text);
-                ssrseartchSettings.minLength = Convert.ToInt32(this.tbRequirementPerfect.Text);
-            }
-            else if (ssrseartchSettings.searchMode == SSRSearchMode.PerfectRepeats)
-            {
-                ssrseartchSettings.minRep = Convert.ToInt32(this.tbRequirementPerfect.Text);
-            }
-            // The mismatch fields are parsed in every mode, including the perfect ones, so they
-            // must hold integers even while disabled.
-            ssrseartchSettings.requiredScore = Convert.ToInt32(this.tbRequiredScore.Text);
-            ssrseartchSettings.mismatchPenalty = Convert.ToInt32(this.tbMismatchPenalty.Text);
-            ssrseartchSettings.seedMinLength = Convert.ToInt32(this.tbSSRSeedLength.Text);
-            ssrseartchSettings.seedMinRep = Convert.ToInt32(this.tbssrSeedRepeats.Text);
-            ssrseartchSettings.mmao = Convert.ToInt32(this.tbMaxMismatchesAtOnce.Text);
+                ISSRWriter ssrFileWriter = SSRWriterFactory(this.writeMode, sw);
 
 
-            SSRSearcherGalteVio searcher = new SSRSearcherGalteVio(ssrseartchSettings, sequenceReaders, ssrFileWriter);
-            // Only the search itself is timed. Opening the files and reading the settings happen
-            // before the start time is taken.
-            this.startSearch = DateTime.Now;
-            searcher.StartSearch();
-            this.endSearch = DateTime.Now; ;
-            // The writer is closed before the results are reloaded, so the reload below sees the
-            // complete file.
-            sw.Close();
+
+                SSRSearchSettings ssrseartchSettings = new SSRSearchSettings();
+                ssrseartchSettings.searchMode = this.GetSearchMode();
+                // The meaning of tbRequirementPerfect depends on the mode. In MISA mode it is a
+                // dash-separated list of minimum repeats, in length mode a minimum total length, and
+                // in repeats mode a minimum repeat count.
+                if (ssrseartchSettings.searchMode == SSRSearchMode.PerfectMISA)
+                {
+                    ssrseartchSettings.misaDefinition = this.tbRequirementPerfect.Text;
+                }
+                else if (ssrseartchSettings.searchMode == SSRSearchMode.PerfectLength)
+                {
+                    ssrseartchSettings.minRep = Convert.ToInt32(this.tbMinRepeatsPerfect.Text);
+                    ssrseartchSettings.minLength = Convert.ToInt32(this.tbRequirementPerfect.Text);
+                }
+                else if (ssrseartchSettings.searchMode == SSRSearchMode.PerfectRepeats)
+                {
+                    ssrseartchSettings.minRep = Convert.ToInt32(this.tbRequirementPerfect.Text);
+                }
+                // The mismatch fields are parsed in every mode, including the perfect ones, so they
+                // must hold integers even while disabled.
+                ssrseartchSettings.requiredScore = Convert.ToInt32(this.tbRequiredScore.Text);
+                ssrseartchSettings.mismatchPenalty = Convert.ToInt32(this.tbMismatchPenalty.Text);
+                ssrseartchSettings.seedMinLength = Convert.ToInt32(this.tbSSRSeedLength.Text);
+                ssrseartchSettings.seedMinRep = Convert.ToInt32(this.tbssrSeedRepeats.Text);
+                ssrseartchSettings.mmao = Convert.ToInt32(this.tbMaxMismatchesAtOnce.Text);
+
+
+                SSRSearcherGalteVio searcher = new SSRSearcherGalteVio(ssrseartchSettings, sequenceReaders, ssrFileWriter);
+                // Only the search itself is timed. Opening the files and reading the settings happen
+                // before the start time is taken.
+                this.startSearch = DateTime.Now;
+                searcher.StartSearch();
+                this.endSearch = DateTime.Now; ;
+            }
+            finally
+            {
+                // The writer is closed before the results are reloaded, so the reload below sees the
+                // complete file.
+                sw.Close();
+                foreach (StreamReader sr in inputFiles)
+                {
+                    sr.Close();
+                }
+            }
 
 
 
@@ -1007,7 +1020,7 @@ namespace GalteVio
         /// </summary>
         private void button1_Click(object sender, System.EventArgs e)
         {
-            this.ofDLoadFiles.InitialDirectory = this.settings.SelectSingleNode(SettingsRetrieval.startupPath).InnerText;
+            this.ofDLoadFiles.InitialDirectory = this.startupPath;
             this.ofDLoadFiles.Filter = "Sequences in fasta (.fa .fasta .txt) |*.fa;*.txt;*.fasta";
             this.ofDLoadFiles.Multiselect = true;
             if (this.ofDLoadFiles.ShowDialog() == DialogResult.OK)
@@ -1035,21 +1048,26 @@ namespace GalteVio
                 {
                     StreamReader sr = new StreamReader(files[j], Encoding.ASCII);
                     StreamWriter sw = new StreamWriter(digestedFiles[j], false, Encoding.ASCII);
-                    List<Sequence> seqs;
-                    // Sequences are cut to the size given on the settings tab, 10,000,000 by
-                    // default, with the given overhead, 0 by default. A non-numeric entry throws
-                    // before anything is written.
-                    ISequenceReader reader = new FastaReader_Chopper(sr, true, Convert.ToInt32(this.tbPretreatmentSize.Text), Convert.ToInt32(this.tbPretreatmentOverhead.Text));
-                    ISequenceWriter writer = new FastaWriter(sw);
-                    // Batches are copied to the output until the chopper returns an empty list.
-                    while((seqs = reader.GetSequences()).Count > 0)
+                    try
                     {
-                        writer.WriteSequences(seqs);
-                        seqs.Clear();
+                        List<Sequence> seqs;
+                        // Sequences are cut to the size given on the settings tab, 10,000,000 by
+                        // default, with the given overhead, 0 by default. A non-numeric entry throws
+                        // before anything is written, and both files are closed.
+                        ISequenceReader reader = new FastaReader_Chopper(sr, true, Convert.ToInt32(this.tbPretreatmentSize.Text), Convert.ToInt32(this.tbPretreatmentOverhead.Text));
+                        ISequenceWriter writer = new FastaWriter(sw);
+                        // Batches are copied to the output until the chopper returns an empty list.
+                        while((seqs = reader.GetSequences()).Count > 0)
+                        {
+                            writer.WriteSequences(seqs);
+                            seqs.Clear();
+                        }
                     }
-
-                    sw.Close();
-                    sr.Close();
+                    finally
+                    {
+                        sw.Close();
+                        sr.Close();
+                    }
                 }
 
                 

@@ -90,6 +90,25 @@ namespace GalteVio.Tests
         }
 
         [Fact]
+        public void SputnikFormat_LoadsBackHeptaAndOctaMotifs()
+        {
+            List<SSR> written = new List<SSR>
+            {
+                new SSR("s1", "AACGTTG", "AACGTTGAACGTTGAACGTTG", 5, 25, 21, 0, SSRSearchMode.PerfectLength),
+                new SSR("s1", "AAACGTTG", "AAACGTTGAAACGTTGAAACGTTG", 40, 63, 24, 0, SSRSearchMode.PerfectLength)
+            };
+            MemoryStream file = new MemoryStream();
+            StreamWriter sw = new StreamWriter(file, Encoding.ASCII);
+            new SSRWriterSputnik(sw).WriteSSRs(written);
+            sw.Flush();
+
+            SSRSearchInfo info;
+            List<SSR> loaded = Searching.Load(new SSRReaderSputnik(Searching.Reader(file)), out info);
+
+            Assert.Equal(new[] { "AACGTTG 5-25", "AAACGTTG 40-63" }, loaded.ConvertAll(s => s.MotifFound + " " + s.SSRstart + "-" + s.SSRend));
+        }
+
+        [Fact]
         public void GalteVioFormat_RejectsAnIncompleteRecord()
         {
             string file = ">s1\nAC\t1\t10\t10\t0\tPerfectRepeats\nACACACACAC\n>s2\nAG\t1\t10\t10\tPerfectRepeats\nAGAGAGAGAG\n";

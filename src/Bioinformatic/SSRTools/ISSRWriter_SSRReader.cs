@@ -178,8 +178,8 @@ namespace Bioinformatic.SSRTools
                         break;
                 }
 
-                // The Length and Motif_Standardised columns are not passed on. SSR receives the
-                // score in the position where the search classes pass length.
+                // The Length and Motif_Standardised columns are not passed on. SSR works both out
+                // from the sequence and the motif.
                 return new SSR(splitted[0], motifFound, splitted[9], ssrStart, ssrEnd, score, mismatches, mode); ;
             }
         }

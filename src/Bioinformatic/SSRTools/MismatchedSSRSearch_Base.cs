@@ -91,7 +91,7 @@ namespace Bioinformatic.SSRTools
 
         /// <summary>
         /// Left extension never reaches into the previous reported repeat, so reported repeats do
-        /// not overlap. This field keeps its value between calls to GetSSR on the same instance.
+        /// not overlap. GetSSR sets it to -1 before its scan, so index 0 can be reached.
         /// </summary>
         protected int lastSSRend;
 
@@ -119,6 +119,7 @@ namespace Bioinformatic.SSRTools
         public List<SSR> GetSSR()
         {
             List<SSR> ssrsFound = new List<SSR>();
+            this.lastSSRend = -1;
 
             for (int i = 0; i < nucleotideSequence.Length; i++)
             {

@@ -88,6 +88,8 @@ namespace Bioinformatic.SSRTools
                 case "tetra": motifLength = 4; break;
                 case "penta": motifLength = 5; break;
                 case "hexa": motifLength = 6; break;
+                case "hepta": motifLength = 7; break;
+                case "octa": motifLength = 8; break;
             }
             // The motif is the first motifLength characters of the repeat sequence.
             string motif = SSRsequenze.Substring(0, motifLength);
