@@ -17,7 +17,7 @@ namespace GalteVio {
         /// Holds the mismatch penalty setting.
         /// </summary>
         public int mismatchPenalty;
-        public int mmao;
+        public int maxMismatchesAtOnce;
         public int seedMinLength;
         public int seedMinRep;
         public int requiredScore;

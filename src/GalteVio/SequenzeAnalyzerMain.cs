@@ -331,7 +331,7 @@ namespace GalteVio
             {
                 StreamReader sr = new StreamReader(this.sequenceFilesForAnalysis[i],System.Text.Encoding.ASCII);
                 inputFiles[i] = sr;
-                sequenceReaders[i] = new FastaReader(sr, true); ;
+                sequenceReaders[i] = new FastaReader(sr, true);
             }
             // The output file is truncated when it is opened, so any earlier results in that file
             // are lost.
@@ -368,7 +368,7 @@ namespace GalteVio
                 ssrseartchSettings.mismatchPenalty = Convert.ToInt32(this.tbMismatchPenalty.Text);
                 ssrseartchSettings.seedMinLength = Convert.ToInt32(this.tbSSRSeedLength.Text);
                 ssrseartchSettings.seedMinRep = Convert.ToInt32(this.tbssrSeedRepeats.Text);
-                ssrseartchSettings.mmao = Convert.ToInt32(this.tbMaxMismatchesAtOnce.Text);
+                ssrseartchSettings.maxMismatchesAtOnce = Convert.ToInt32(this.tbMaxMismatchesAtOnce.Text);
 
 
                 SSRSearcherGalteVio searcher = new SSRSearcherGalteVio(ssrseartchSettings, sequenceReaders, ssrFileWriter);
@@ -376,7 +376,7 @@ namespace GalteVio
                 // before the start time is taken.
                 this.startSearch = DateTime.Now;
                 searcher.StartSearch();
-                this.endSearch = DateTime.Now; ;
+                this.endSearch = DateTime.Now;
             }
             finally
             {

@@ -30,7 +30,7 @@ namespace GalteVio.Tests
             settings.mismatchPenalty = mode == SSRSearchMode.MisMatchVariablePenalty ? 1 : 4;
             settings.seedMinLength = 8;
             settings.seedMinRep = 3;
-            settings.mmao = 3;
+            settings.maxMismatchesAtOnce = 3;
             return settings;
         }
 

@@ -141,8 +141,8 @@ namespace Bioinformatic.SSRTools
                         // The initial score equals the seed length, meaning one point per matched
                         // base and no mismatches yet.
                         highScore = new ProtoSSR(length, start, start + length - 1, 0);
-                        string tmp1 = nucleotideSequence.Substring(highScore.ssrStart, highScore.ssrEnd - highScore.ssrStart + 1);
-                        motif = tmp1.Substring(0, j);
+                        string seedSequence = nucleotideSequence.Substring(highScore.ssrStart, highScore.ssrEnd - highScore.ssrStart + 1);
+                        motif = seedSequence.Substring(0, j);
 
                         MotifMotif mm = new MotifMotif(motif, highScore.ssrStart);
 

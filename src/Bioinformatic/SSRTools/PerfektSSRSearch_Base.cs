@@ -48,10 +48,10 @@ namespace Bioinformatic.SSRTools
                     if (ProspectiveSSRMeetsRequirements(length, j))
                     {
 
-                        string tmp1 = nucleotideSequence.Substring(start, length);
+                        string ssrSequence = nucleotideSequence.Substring(start, length);
                         // The motif is the first j bases of the repeat, so the same stretch can be
                         // reported under a different rotation depending on where the scan started.
-                        string motifFound = tmp1.Substring(0, j);
+                        string motifFound = ssrSequence.Substring(0, j);
 
                         // Repeats whose motif holds characters other than A, C, G or T are
                         // skipped, but the scan still jumps past them.
@@ -59,7 +59,7 @@ namespace Bioinformatic.SSRTools
                         {
                             // Positions are reported 1-based and inclusive: a repeat at index 0 of
                             // length 6 gives start 1 and end 6.
-                            ssrsFound.Add(new SSR(sequenceName, motifFound, tmp1, start + 1, start + length - 1 + 1, length, 0, searchMode));
+                            ssrsFound.Add(new SSR(sequenceName, motifFound, ssrSequence, start + 1, start + length - 1 + 1, length, 0, searchMode));
                         }
 
                         // j is set to 0 so the for-increment makes it 1, and the outer i++ then

@@ -31,10 +31,10 @@ namespace Bioinformatic.SSRTools
                 return new PerfectSSRSearch_MISA(sequence, settings.misaDefinition);
 
             else if(ssrm == SSRSearchMode.MisMatchFixedPenalty)
-                return new MismatchedSSRSearch_FixedPenalty(sequence, settings.requiredScore, settings.seedMinLength, settings.seedMinRep, settings.mmao, settings.mismatchPenalty);
+                return new MismatchedSSRSearch_FixedPenalty(sequence, settings.requiredScore, settings.seedMinLength, settings.seedMinRep, settings.maxMismatchesAtOnce, settings.mismatchPenalty);
 
             else if(ssrm == SSRSearchMode.MisMatchVariablePenalty)
-                return new MismatchedSSRSearch_VariablePenalty(sequence, settings.requiredScore, settings.seedMinLength, settings.seedMinRep, settings.mmao, settings.mismatchPenalty);
+                return new MismatchedSSRSearch_VariablePenalty(sequence, settings.requiredScore, settings.seedMinLength, settings.seedMinRep, settings.maxMismatchesAtOnce, settings.mismatchPenalty);
             
             else
                 throw new Exception("Error during SSR search; no valid SSRSearch mode has been specified");

@@ -180,7 +180,7 @@ namespace Bioinformatic.SSRTools
 
                 // The Length and Motif_Standardised columns are not passed on. SSR works both out
                 // from the sequence and the motif.
-                return new SSR(splitted[0], motifFound, splitted[9], ssrStart, ssrEnd, score, mismatches, mode); ;
+                return new SSR(splitted[0], motifFound, splitted[9], ssrStart, ssrEnd, score, mismatches, mode);
             }
         }
     }

@@ -128,9 +128,9 @@ namespace Bioinformatic.SSRTools
             int SSRend = Convert.ToInt32(substring.Trim());
 
             // Integer division. For example, length 40, motif 2 and score 26 give (40-2-26)/6 = 2.
-            int distance = (SSRsequenze.Length - motif.Length - score) / 6;
+            int mismatches = (SSRsequenze.Length - motif.Length - score) / 6;
 
-            ssrList.Add(new SSR(fastaName, motif, SSRsequenze, SSRstart, SSRend, score, distance, SSRSearchMode.Sputnik));
+            ssrList.Add(new SSR(fastaName, motif, SSRsequenze, SSRstart, SSRend, score, mismatches, SSRSearchMode.Sputnik));
         }
 
         /// <summary>
@@ -149,8 +149,7 @@ namespace Bioinformatic.SSRTools
                 string sputnikInfo = "";
                 string SSRsequenze = "";
 
-                int tmp = microS.MotifLength;
-                switch (tmp)
+                switch (microS.MotifLength)
                 {
                     // The type words must match the prefixes the reader's switch recognises.
                     case 1: tideType = "single "; break;

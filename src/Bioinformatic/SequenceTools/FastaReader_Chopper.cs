@@ -98,8 +98,7 @@ namespace Bioinformatic.SequenceTools
                     // example, size 100, overhead 10 and 160 buffered characters give a carry of
                     // characters 90 to 159, which is 70 characters.
                     previousOverhead = sequence.ToString(sequenceSize - overhead, sequence.Length + overhead - sequenceSize);
-                    string tmp = '_' + count.ToString();
-                    sequences.Add(new Sequence(name + tmp, sequence.ToString(0, sequenceSize), allowSpecialCharacters));
+                    sequences.Add(new Sequence(name + '_' + count.ToString(), sequence.ToString(0, sequenceSize), allowSpecialCharacters));
                     count++;
                     sequence = new StringBuilder("");
                 }
@@ -112,13 +111,13 @@ namespace Bioinformatic.SequenceTools
             // the overlap is cleared.
             if (name != "" && sequence.Equals(new StringBuilder("")) == false)
             {
-                string tmp = "";
+                string suffix = "";
                 if (count > 1)
                 {
-                    tmp = '_' + count.ToString();
+                    suffix = '_' + count.ToString();
                 }
                 this.previousOverhead = "";
-                sequences.Add(new Sequence(name + tmp, sequence.ToString(), allowSpecialCharacters));
+                sequences.Add(new Sequence(name + suffix, sequence.ToString(), allowSpecialCharacters));
                 sequence = new StringBuilder("");
             }
             return sequences;

@@ -24,21 +24,21 @@ namespace Bioinformatic.SequenceTools
         /// <param name="sequences">The sequences</param>
         public void WriteSequences(List<Sequence> sequences)
         {
-            // tmp is the offset of the next 100-character line inside the builder.
-            int tmp=0;
+            // offset is where the next 100-character line starts inside the builder.
+            int offset=0;
             StringBuilder builder;
             foreach (IFasta sequence in sequences)
             {
-                tmp=0;
+                offset=0;
                 builder = new StringBuilder(sequence.NucleotideSequence);
                 sw.WriteLine('>' + sequence.Name);
                 // The condition is >= so that a remainder of exactly 100 is written as a full
                 // line. An empty line then follows.
-                while(builder.Length>=100+tmp){
-                    sw.WriteLine(builder.ToString(tmp, 100)); tmp += 100;
+                while(builder.Length>=100+offset){
+                    sw.WriteLine(builder.ToString(offset, 100)); offset += 100;
                 }
                 // Writes the remainder, which may be empty, followed by a blank separator line.
-                sw.WriteLine(builder.ToString(tmp, builder.Length-tmp));
+                sw.WriteLine(builder.ToString(offset, builder.Length-offset));
                 sw.WriteLine();
             }
         }
