@@ -34,15 +34,15 @@ namespace Bioinformatic.SSRTools
                     // 20 and 30 add 25.
                     if (c.MotifNormalisedFirst == c.MotifNormalisedSecond)
                     {
-                        total += (((double)c.First.TotalLength) + ((double)c.Second.TotalLength)) / 2;
+                        total += ((double)c.First.TotalLength + c.Second.TotalLength) / 2;
                     }
                     else if (c.MotifNormalisedFirst == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.First.TotalLength);
+                        total += c.First.TotalLength;
                     }
                     else if (c.MotifNormalisedSecond == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.Second.TotalLength);
+                        total += c.Second.TotalLength;
                     }
                     else
                     {
@@ -51,7 +51,7 @@ namespace Bioinformatic.SSRTools
                 }
                 // The divisor counts every couple, including the symmetric ones that added an
                 // averaged value.
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -70,22 +70,22 @@ namespace Bioinformatic.SSRTools
                 {
                     if (c.MotifNormalisedFirst == c.MotifNormalisedSecond)
                     {
-                        total += (((double)c.First.TotalLength) + ((double)c.Second.TotalLength)) / 2;
+                        total += ((double)c.First.TotalLength + c.Second.TotalLength) / 2;
                     }
                     else if (c.MotifNormalisedFirst == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.First.TotalLength);
+                        total += c.First.TotalLength;
                     }
                     else if (c.MotifNormalisedSecond == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.Second.TotalLength);
+                        total += c.Second.TotalLength;
                     }
                     else
                     {
                         throw new Exception("Error tested motif is not equal to one of the motifs");
                     }
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -103,22 +103,22 @@ namespace Bioinformatic.SSRTools
                     if (c.MotifNormalisedFirst == c.MotifNormalisedSecond)
                     {
                         // For a symmetric couple, mismatches 1 and 2 add 1.5.
-                        total += (((double)(c.First.Mismatches)) + ((double)(c.Second.Mismatches))) / 2;
+                        total += ((double)c.First.Mismatches + c.Second.Mismatches) / 2;
                     }
                     else if (c.MotifNormalisedFirst == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.First.Mismatches);
+                        total += c.First.Mismatches;
                     }
                     else if (c.MotifNormalisedSecond == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.Second.Mismatches);
+                        total += c.Second.Mismatches;
                     }
                     else
                     {
                         throw new Exception("Error tested motif is not equal to one of the motifs");
                     }
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -135,22 +135,22 @@ namespace Bioinformatic.SSRTools
                 {
                     if (c.MotifNormalisedFirst == c.MotifNormalisedSecond)
                     {
-                        total += (((double)(c.First.Mismatches)) + ((double)(c.Second.Mismatches))) / 2;
+                        total += ((double)c.First.Mismatches + c.Second.Mismatches) / 2;
                     }
                     else if (c.MotifNormalisedFirst == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.First.Mismatches);
+                        total += c.First.Mismatches;
                     }
                     else if (c.MotifNormalisedSecond == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.Second.Mismatches);
+                        total += c.Second.Mismatches;
                     }
                     else
                     {
                         throw new Exception("Error tested motif is not equal to one of the motifs");
                     }
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -187,22 +187,22 @@ namespace Bioinformatic.SSRTools
                 {
                     if (c.MotifNormalisedFirst == c.MotifNormalisedSecond)
                     {
-                        total += (((double)c.First.TotalLength) + ((double)c.Second.TotalLength)) / 2;
+                        total += ((double)c.First.TotalLength + c.Second.TotalLength) / 2;
                     }
                     else if (c.MotifNormalisedFirst == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.First.TotalLength);
+                        total += c.First.TotalLength;
                     }
                     else if (c.MotifNormalisedSecond == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.Second.TotalLength);
+                        total += c.Second.TotalLength;
                     }
                     else
                     {
                         throw new Exception("Error tested motif is not equal to one of the motifs");
                     }
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -218,22 +218,22 @@ namespace Bioinformatic.SSRTools
                 {
                     if (c.MotifNormalisedFirst == c.MotifNormalisedSecond)
                     {
-                        total += (((double)c.First.TotalLength) + ((double)c.Second.TotalLength)) / 2;
+                        total += ((double)c.First.TotalLength + c.Second.TotalLength) / 2;
                     }
                     else if (c.MotifNormalisedFirst == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.First.TotalLength);
+                        total += c.First.TotalLength;
                     }
                     else if (c.MotifNormalisedSecond == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.Second.TotalLength);
+                        total += c.Second.TotalLength;
                     }
                     else
                     {
                         throw new Exception("Error tested motif is not equal to one of the motifs");
                     }
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -250,22 +250,22 @@ namespace Bioinformatic.SSRTools
                 {
                     if (c.MotifNormalisedFirst == c.MotifNormalisedSecond)
                     {
-                        total += (((double)(c.First.Mismatches)) + ((double)(c.Second.Mismatches))) / 2;
+                        total += ((double)c.First.Mismatches + c.Second.Mismatches) / 2;
                     }
                     else if (c.MotifNormalisedFirst == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.First.Mismatches);
+                        total += c.First.Mismatches;
                     }
                     else if (c.MotifNormalisedSecond == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.Second.Mismatches);
+                        total += c.Second.Mismatches;
                     }
                     else
                     {
                         throw new Exception("Error tested motif is not equal to one of the motifs");
                     }
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -282,22 +282,22 @@ namespace Bioinformatic.SSRTools
                 {
                     if (c.MotifNormalisedFirst == c.MotifNormalisedSecond)
                     {
-                        total += (((double)(c.First.Mismatches)) + ((double)(c.Second.Mismatches))) / 2;
+                        total += ((double)c.First.Mismatches + c.Second.Mismatches) / 2;
                     }
                     else if (c.MotifNormalisedFirst == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.First.Mismatches);
+                        total += c.First.Mismatches;
                     }
                     else if (c.MotifNormalisedSecond == SSR.NormaliseMotif(motifToTest))
                     {
-                        total += ((double)c.Second.Mismatches);
+                        total += c.Second.Mismatches;
                     }
                     else
                     {
                         throw new Exception("Error tested motif is not equal to one of the motifs");
                     }
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -334,7 +334,7 @@ namespace Bioinformatic.SSRTools
                 {
                     total += c.First.TotalLength;
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -349,7 +349,7 @@ namespace Bioinformatic.SSRTools
                 {
                     total += c.Second.TotalLength;
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -364,7 +364,7 @@ namespace Bioinformatic.SSRTools
                 {
                     total += c.First.Mismatches;
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
@@ -379,7 +379,7 @@ namespace Bioinformatic.SSRTools
                 {
                     total += c.Second.Mismatches;
                 }
-                return (double)(total) / ((double)couples.Count);
+                return total / couples.Count;
             }
         }
         /// <summary>
