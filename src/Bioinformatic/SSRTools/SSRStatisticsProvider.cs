@@ -123,9 +123,9 @@ namespace Bioinformatic.SSRTools {
 		/// Returns an SSRStatistic motif info list which contains a list of motifs in an motif-specific
 		/// normalised way: The motifs are sorted into groups of motives which are considered identical
 		/// because of the twofold redundancy of DNA (Reverse Complement). As such no differentiation 
-		/// between 'GAT' and 'ATC','GATGAT','GATCAT' is considered - all motifdd below a specified
+		/// between 'GAT' and 'ATC','GATGAT','GATCAT' is considered - all motifs below a specified
 		/// baoundary are normalised into 'ATC'.
-		/// Every object of the returning list provides some motif-spifD refaffic statistics which can be accessed.
+		/// Every object of the returning list provides some motif-specific statistics which can be accessed.
 		/// Also allows to return a motifmatrix which has rows for all motifs within a boundary - those
 		/// who do not occurr in the potentially subset are filled with empty SSR Statistic motif infos.
 		/// This should occur if the SSR subset was generated using a specific boundary.
@@ -771,7 +771,7 @@ namespace Bioinformatic.SSRTools {
 
 	/// <summary> Keeps two SSR. For determination if they are the same the two different condtions
 	/// given by the two motifNormalised strings and the two reshuffled motifStrings are checked.
-	/// Provides methods for computing totaistic values from the 
+	/// Provides methods for computing statistic values from the 
 	/// distance between the two SSR and also total lengths and mismtaches
 	/// </summary>
 	public class SSRCouple{
